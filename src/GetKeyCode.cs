@@ -120,20 +120,16 @@ namespace GetKeyCode
         /// </summary>
         private void inputPanel1_EnabledChanged(object sender, EventArgs e)
         {
-            Rectangle R0;
             if (!this.inputPanel1.Enabled)
             {
-                R0 = this.inputPanel1.VisibleDesktop;
-
                 // With the panel hidden, the list takes the full form height again.
                 this.keyCodeLst.Height = this.Size.Height;
             }
             else
             {
-                R0 = this.inputPanel1.VisibleDesktop;
                 // With the input panel shown, the list shrinks to the visible desktop height so it
                 // stays above the panel.
-                this.keyCodeLst.Height = R0.Height;
+                this.keyCodeLst.Height = this.inputPanel1.VisibleDesktop.Height;
             }
             this.keyCodeLst.Focus();
         }
