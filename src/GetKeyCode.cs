@@ -99,20 +99,15 @@ namespace GetKeyCode
         /// </summary>
         private void Form1_Resize(object sender, EventArgs e)
         {
-            int HEIGHT, WIDTH, CNT;
             // The sender is this form, because only Form1's Resize is wired here.
             Control Frm = (Control)sender;
             
-            HEIGHT = Frm.Size.Height;
-            WIDTH = Frm.Size.Width;
-
-            this.keyCodeLst.Height = HEIGHT;
-            this.keyCodeLst.Width = WIDTH;
+            this.keyCodeLst.Height = Frm.Size.Height;
+            this.keyCodeLst.Width = Frm.Size.Width;
 
             // Focus goes back to the list so that key events keep reaching its handlers.
             this.keyCodeLst.Focus();
-            CNT = this.keyCodeLst.Items.Count;
-            this.keyCodeLst.SelectedIndex = CNT - 1;
+            this.keyCodeLst.SelectedIndex = this.keyCodeLst.Items.Count - 1;
         }
 
         /// <summary>
