@@ -164,10 +164,8 @@ namespace GetKeyCode
             // ListBoxに出力
             this.keyCodeLst.BeginUpdate();
             this.keyCodeLst.Items.Add(buff);
-            int cnt = this.keyCodeLst.Items.Count;
-            // Selecting the last entry keeps the newest key in view. On an empty list this is -1,
-            // which clears the selection.
-            this.keyCodeLst.SelectedIndex = cnt - 1;
+            // Selecting the last entry keeps the newest key in view.
+            this.keyCodeLst.SelectedIndex = this.keyCodeLst.Items.Count - 1;
             this.keyCodeLst.EndUpdate();
 
             e.Handled = true;
