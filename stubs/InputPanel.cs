@@ -41,12 +41,12 @@ namespace Microsoft.WindowsCE.Forms
         {
             get
             {
-                Rectangle R0 = Screen.PrimaryScreen.WorkingArea;
+                Rectangle desktop = Screen.PrimaryScreen.WorkingArea;
                 if (this.enabled)
                 {
-                    R0.Height -= PANEL_HEIGHT;
+                    desktop.Height -= PANEL_HEIGHT;
                 }
-                return R0;
+                return desktop;
             }
         }
     }
